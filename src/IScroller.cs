@@ -1,0 +1,15 @@
+namespace MSN_Status_Bar
+{
+    using Microsoft.Win32;
+    using System.Resources;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+
+    public interface IScroller
+    {
+        /// <summary>
+        /// Each call gives the next status text and may advance the scroller's position.
+        /// </summary>
+        string MakeMessage();
+    }
+}

@@ -1,0 +1,47 @@
+namespace MSN_Status_Bar
+{
+    using Microsoft.Win32;
+    using System;
+    using System.IO;
+    using System.Net;
+    using System.Resources;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+
+    public class StockQuote : IScroller
+    {
+        private string mURL;
+
+        public StockQuote(string whichStock)
+        {
+            this.mURL = "http://download.finance.yahoo.com/d/quotes.csv?s=ERTS&f=sl1d1t1c1ohgv&e=.csv";
+            this.mURL = string.Format("http://download.finance.yahoo.com/d/quotes.csv?s={0}&f=sl1d1t1c1ohgv&e=.csv", whichStock.ToUpper());
+        }
+
+        public string MakeMessage()
+        {
+            string str;
+            try
+            {
+                StreamReader reader = new StreamReader(WebRequest.Create(this.mURL).GetResponse().GetResponseStream());
+                str = reader.ReadToEnd();
+                str = str.Replace("\"", "");
+                string[] strArray = str.Split(new char[] { ',' });
+                // In the returned CSV, field 4 is the change and field 1 is the last price.
+                double num = Convert.ToDouble(strArray[4]);
+                double num2 = Convert.ToDouble(strArray[1]);
+                // The last price minus the change gives the previous close.
+                double num3 = num2 - num;
+                // Example: a price of 10 with a change of 2 gives a previous close of 8 and
+                // +25.00%.
+                double num4 = ((num2 - num3) / num3) * 100.0;
+                str = string.Format("{0}: {1} ({2}{3:0.00}%)", new object[] { strArray[0], strArray[1], (num4 > 0.0) ? "+" : "", ((num2 - num3) / num3) * 100.0 });
+            }
+            catch (Exception)
+            {
+                str = "";
+            }
+            return str;
+        }
+    }
+}
