@@ -25,6 +25,8 @@ namespace MSN_Status_Bar
             {
                 StreamReader reader = new StreamReader(WebRequest.Create(this.mURL).GetResponse().GetResponseStream());
                 str = reader.ReadToEnd();
+                // Closing the response frees its connection for the next quote.
+                reader.Close();
                 str = str.Replace("\"", "");
                 string[] strArray = str.Split(new char[] { ',' });
                 // In the returned CSV, field 4 is the change and field 1 is the last price.
