@@ -18,6 +18,7 @@ namespace MSN_Status_Bar.Example
 
             MessageScroller reverse = new MessageScroller();
             reverse.TextBoxMessage = args[0];
+            reverse.setNumChars(int.Parse(args[1]));
             reverse.Reverse = true;
             Program.Print("reverse", reverse, 3);
 

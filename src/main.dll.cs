@@ -81,7 +81,8 @@ namespace MSN_Status_Bar
                 this.messageIndex = (this.messageIndex + 1) % this.textBoxMessageText.Length;
                 return str;
             }
-            str = this.textBoxMessageText.Substring(this.messageIndex);
+            // The text twice over holds the whole window, its wrap-around part included.
+            str = (this.textBoxMessageText + this.textBoxMessageText).Substring(this.messageIndex, this.getNumChars());
             // Stepping back from 0 wraps to Length - 1. Adding Length first keeps the value of %
             // from going negative.
             this.messageIndex = ((this.messageIndex - 1) + this.textBoxMessageText.Length) % this.textBoxMessageText.Length;

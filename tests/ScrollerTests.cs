@@ -33,12 +33,12 @@ namespace MSN_Status_Bar.Tests
         }
 
         [Fact]
-        public void ReverseGivesTheRestOfTheTextAndWrapsFromZeroToTheEnd()
+        public void ReverseWindowMovesBackOneCharacterAndWrapsFromZeroToTheEnd()
         {
-            MessageScroller scroller = Make("abcde", 0, 1, true);
-            Assert.Equal("bcde", scroller.MakeMessage());
-            Assert.Equal("abcde", scroller.MakeMessage());
-            Assert.Equal("e", scroller.MakeMessage());
+            MessageScroller scroller = Make("abcde", 3, 1, true);
+            Assert.Equal("bcd", scroller.MakeMessage());
+            Assert.Equal("abc", scroller.MakeMessage());
+            Assert.Equal("eab", scroller.MakeMessage());
         }
     }
 
