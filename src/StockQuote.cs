@@ -2,6 +2,7 @@ namespace MSN_Status_Bar
 {
     using Microsoft.Win32;
     using System;
+    using System.Globalization;
     using System.IO;
     using System.Net;
     using System.Resources;
@@ -30,8 +31,8 @@ namespace MSN_Status_Bar
                 str = str.Replace("\"", "");
                 string[] strArray = str.Split(new char[] { ',' });
                 // In the returned CSV, field 4 is the change and field 1 is the last price.
-                double num = Convert.ToDouble(strArray[4]);
-                double num2 = Convert.ToDouble(strArray[1]);
+                double num = Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture);
+                double num2 = Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
                 // The last price minus the change gives the previous close.
                 double num3 = num2 - num;
                 // Example: a price of 10 with a change of 2 gives a previous close of 8 and

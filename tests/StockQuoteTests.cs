@@ -2,6 +2,7 @@ namespace MSN_Status_Bar.Tests
 {
     using System;
     using System.Diagnostics;
+    using System.Globalization;
     using System.IO;
     using System.Net;
     using System.Net.Sockets;
@@ -50,6 +51,21 @@ namespace MSN_Status_Bar.Tests
             Assert.Equal("", new StockQuote("nosuch").MakeMessage());
             Assert.Equal("ERTS: 45.20 (+2.73%)", new StockQuote("erts").MakeMessage());
             Assert.Equal("MSFT: 402.50 (-1.96%)", new StockQuote("MSFT").MakeMessage());
+        }
+
+        [Fact]
+        public void ReadsTheDotDecimalQuoteUnderACommaDecimalCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.Equal("ERTS: 45.20 (+2,73%)", new StockQuote("erts").MakeMessage());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
