@@ -31,14 +31,14 @@ namespace MSN_Status_Bar
                 str = str.Replace("\"", "");
                 string[] strArray = str.Split(new char[] { ',' });
                 // In the returned CSV, field 4 is the change and field 1 is the last price.
-                double num = Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture);
-                double num2 = Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
+                double change = Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture);
+                double price = Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
                 // The last price minus the change gives the previous close.
-                double num3 = num2 - num;
+                double previousClose = price - change;
                 // Example: a price of 10 with a change of 2 gives a previous close of 8 and
                 // +25.00%.
-                double num4 = ((num2 - num3) / num3) * 100.0;
-                str = string.Format("{0}: {1} ({2}{3:0.00}%)", new object[] { strArray[0], strArray[1], (num4 > 0.0) ? "+" : "", ((num2 - num3) / num3) * 100.0 });
+                double percent = ((price - previousClose) / previousClose) * 100.0;
+                str = string.Format("{0}: {1} ({2}{3:0.00}%)", strArray[0], strArray[1], (percent > 0.0) ? "+" : "", percent);
             }
             catch (Exception)
             {
