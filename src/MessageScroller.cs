@@ -1,8 +1,5 @@
 namespace MSN_Status_Bar
 {
-    using Microsoft.Win32;
-    using System.Resources;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     /// <summary>

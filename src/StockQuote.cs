@@ -1,12 +1,9 @@
 namespace MSN_Status_Bar
 {
-    using Microsoft.Win32;
     using System;
     using System.Globalization;
     using System.IO;
     using System.Net;
-    using System.Resources;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public class StockQuote : IScroller

@@ -1,9 +1,6 @@
 namespace MSN_Status_Bar
 {
-    using Microsoft.Win32;
     using System;
-    using System.Resources;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public class TextBlockScroller : IScroller
